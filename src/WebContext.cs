@@ -1,9 +1,6 @@
 namespace SilverlightApplication6
 {
     using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Ink;
-    using System.Windows.Media.Animation;
     using System.ServiceModel.DomainServices.Client.ApplicationServices;
 
     /// <summary>
