@@ -9,10 +9,9 @@ namespace System.ServiceModel.DomainServices.Client
     /// <summary>
     /// The operations an entity set allows.
     /// </summary>
-    [Flags]
     public enum EntitySetOperations
     {
-        All = 7
+        All
     }
 
     /// <summary>

@@ -43,6 +43,7 @@ public sealed class ServerFixture : IDisposable
     public void Dispose()
     {
         _app.StopAsync().GetAwaiter().GetResult();
+        Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
         File.Delete(_database);
     }
 }
