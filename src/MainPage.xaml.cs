@@ -32,7 +32,7 @@ namespace SilverlightApplication6
             else
             {
                 e.Query = (((sender as RadDomainDataSource).DomainContext as OrdersDomainContext).GetProductsQuery())
-                    .Select(orderDeatails=>orderDeatails);
+                    .Select(products=>products);
             
             }
         }

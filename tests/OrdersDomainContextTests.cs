@@ -37,7 +37,7 @@ public class OrdersDomainContextTests : IClassFixture<ServerFixture>
         // The queries as MyRadDomainDataSource2_LoadingData builds them.
         List<Product> related = context.Load(context.GetRelatedProductsQuery(10248).Select(products => products)).Entities.ToList();
         List<Product> none = context.Load(context.GetRelatedProductsQuery(10250).Select(products => products)).Entities.ToList();
-        List<Product> all = context.Load(context.GetProductsQuery().Select(orderDeatails => orderDeatails)).Entities.ToList();
+        List<Product> all = context.Load(context.GetProductsQuery().Select(products => products)).Entities.ToList();
 
         Assert.Equal(new[] { "Queso Cabrales", "Singaporean Hokkien Fried Mee" }, related.Select(p => p.ProductName).Order());
         Assert.Empty(none);
